@@ -46,6 +46,14 @@ namespace KeyBoardTest.Tests
 		}
 
 		[Fact]
+		public void OpenShowsZeroSharesForAFileWithNoCountedCharacter()
+		{
+			string[] boxes = OpenFile("");
+			Assert.Equal("gornja:0%   srednja:0%   donja:0%        leva:0%   desna:0%", boxes[0]);
+			Assert.Equal("gornja:0%   srednja:0%   donja:0%        leva:0%   desna:0%", boxes[1]);
+		}
+
+		[Fact]
 		public void OpenCountsOnlyTheCharactersOfAShortLastRead()
 		{
 			// 1024 'a' fill the first read; the last read brings only 100 'p' and must not count
